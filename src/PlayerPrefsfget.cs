@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class PlayerPrefsfget : MonoBehaviour {
+	public GameObject next1;
+	public GameObject next2;
+	public GameObject next3;
+	public GameObject next4;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Only the matching object is turned on. Nothing is turned off here, so earlier ones stay
+		// active.
+		int savedScore=PlayerPrefs.GetInt ("Unlocknext");
+		if (savedScore==1)
+		{
+			next1.SetActive(true);
+		}
+		if (savedScore==2)
+		{
+			next2.SetActive(true);
+		}
+		if (savedScore==3)
+		{
+			next3.SetActive(true);
+		}
+		if (savedScore==4)
+		{
+			next4.SetActive(true);
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using System.Collections;
+
+public class cammove : MonoBehaviour {
+	public Transform target;
+	public float transitionDuration = 2.5f; // Time We want our lerp to take
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		                     // This starts a new Transition every frame. Each one lerps from the
+		                     // position seen when it started.
+		                     StartCoroutine(Transition());
+	}
+
+
+
+	IEnumerator Transition ()
+	{
+		float t = 0f; // 't' is a percentage value out of 1 that will be used for our Lerp
+		Vector3 startingPos = transform.position; // Our starting position
+		while (t < 1f) // While 't' is still less then 100%, keep looping...
+		{
+			// With duration 2.5 and timeScale 1, t reaches 1 after 2.5 seconds. timeScale 0 holds
+			// it.
+			t += Time.deltaTime * (Time.timeScale / transitionDuration); // Calculate 't', based off our duration.
+			
+
+			// Lerp clamps t above 1, so the last step lands exactly on target.
+			transform.position = Vector3.Lerp (startingPos, target.position, t); // Move to a new position, closer to the end target, over 1 frame
+			yield return 0; // Wait one frame.
+		}
+	
+	}
+
+}
