@@ -157,8 +157,9 @@ public static class Program
 
         var touch = Make("TouchSpawner").AddComponent<TouchPhase2>();
         (touch.myCam, touch.projectile) = (view, Place(Make("Projectile"), 0, -50, 0));
-        Make("FadeSprite").AddComponent<SpriteRenderer>();
-        Engine.Find("FadeSprite").AddComponent<fagde>();
+        var sprite = Make("FadeSprite");
+        sprite.AddComponent<SpriteRenderer>();
+        sprite.AddComponent<fagde>();
     }
 
     public static void Main()

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float frameTime = 1f / 60;
+        const float FrameTime = 1f / 60;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static readonly List<Routine> routines = new List<Routine>();
@@ -63,7 +63,7 @@ namespace UnityEngine
         static void Step()
         {
             frame++;
-            Time.deltaTime = frameTime * Time.timeScale;
+            Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Input.Next();
             var behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();

@@ -11,11 +11,7 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
-        public static void Destroy(Object obj)
-        {
-            if (obj is GameObject gameObject) Engine.Remove(gameObject);
-            else ((Component)obj).gameObject.components.Remove((Component)obj);
-        }
+        public static void Destroy(Object obj) => Engine.Remove((GameObject)obj);
 
         /// <summary>Copies the object with its components, as a new root of the running scene.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
