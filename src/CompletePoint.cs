@@ -21,8 +21,7 @@ public class CompletePoint : MonoBehaviour
     void OnTriggerEnter(Collider col)
     {
 		if (col.gameObject.tag == "destroy") {
-			// Slow motion on a hazard. GAMEStates.Update sets timeScale back to 1 while not
-			// paused.
+			// Slow motion on a hazard. GAMEStates keeps it until the scene is left.
 			Time.timeScale = 0.1f;
 			states.isfailed();
 		}

@@ -64,10 +64,10 @@ public class GAMEStates : MonoBehaviour {
                 StartCoroutine("waiter");
             
         }
-        else
+        else if (counter1 == 0)
         {
-            // Runs every frame while not paused, so it overrides any other timeScale, including
-            // 0.1 on fail or finish.
+            // Runs every frame while neither paused nor a result is pending, so the 0.1 slow motion
+            // of a fail or finish lasts until the scene is left.
             AudioListener.volume = 1f;
             Time.timeScale = 1f;
         }
@@ -95,6 +95,8 @@ public class GAMEStates : MonoBehaviour {
 			butttons.SetActive(false);
 			pause.SetActive(true);
             ispauseActive = true;
+            Time.timeScale = 0f;
+            AudioListener.volume = 0f;
 
 	    }
 	    else
@@ -183,6 +185,8 @@ public class GAMEStates : MonoBehaviour {
     {
 
         ispauseActive = false;
+        Time.timeScale = 1f;
+        AudioListener.volume = 1f;
         loading.SetActive(true);
     }
 }

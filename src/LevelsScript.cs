@@ -156,7 +156,7 @@ public class LevelsScript : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Shows st but leaves count as it is, so right then left then right lands on rd, not nd.
+	/// Shows st and resets count, so the next right shows nd.
 	/// </summary>
 	public void left()
 	{
@@ -165,7 +165,7 @@ public class LevelsScript : MonoBehaviour {
 		rd.SetActive(false);
 		three.SetActive(false);
 		four.SetActive(false);
-
+		count = 0f;
 		
 	}
 

@@ -4,6 +4,7 @@ using System.Collections;
 public class cammove : MonoBehaviour {
 	public Transform target;
 	public float transitionDuration = 2.5f; // Time We want our lerp to take
+	bool moving; // True while a Transition runs.
 
 	// Use this for initialization
 	void Start () {
@@ -12,9 +13,14 @@ public class cammove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		                     // This starts a new Transition every frame. Each one lerps from the
-		                     // position seen when it started.
+		                     // Starts the next Transition once the last one has ended, so each takes
+		                     // transitionDuration.
+		                     if (!moving)
 		                     StartCoroutine(Transition());
+	}
+
+	void OnDisable () {
+		moving = false; // Deactivating the object stops its coroutines.
 	}
 
 
@@ -23,6 +29,7 @@ public class cammove : MonoBehaviour {
 	{
 		float t = 0f; // 't' is a percentage value out of 1 that will be used for our Lerp
 		Vector3 startingPos = transform.position; // Our starting position
+		moving = true;
 		while (t < 1f) // While 't' is still less then 100%, keep looping...
 		{
 			// With duration 2.5 and timeScale 1, t reaches 1 after 2.5 seconds. timeScale 0 holds
@@ -34,6 +41,7 @@ public class cammove : MonoBehaviour {
 			transform.position = Vector3.Lerp (startingPos, target.position, t); // Move to a new position, closer to the end target, over 1 frame
 			yield return 0; // Wait one frame.
 		}
+		moving = false;
 	
 	}
 

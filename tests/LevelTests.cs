@@ -12,9 +12,11 @@ public class LevelTests : Play
         Key(KeyCode.Escape);
         Assert.True(Shown("PausePanel"));
         Assert.False(Shown("Buttons") || Shown("CanvasButtons"));
+        Assert.True(Time.timeScale == 0 && AudioListener.volume == 0);
         Key(KeyCode.Escape);
         Assert.False(Shown("PausePanel"));
         Assert.True(Shown("Buttons"));
+        Assert.True(Time.timeScale == 1 && AudioListener.volume == 1);
 
         var buttons = Find<GamePlayButtons>("GameStates");
         buttons.Pause();
@@ -80,7 +82,7 @@ public class LevelTests : Play
         Assert.True(Shown("CompletePanel"));
         Assert.Equal(4, PlayerPrefs.GetInt("opl"));
         Assert.Equal(1, PlayerPrefs.GetInt("locii"));
-        Engine.Frame(10);
+        Engine.Frame(300);
         Assert.True(Find<Rigidbody>("p1").isKinematic);
     }
 
@@ -165,8 +167,8 @@ public class LevelTests : Play
         Assert.True(Shown("FrontCamera") && !Shown("SmoothCamera"));
         var front = Find("FrontCamera").transform;
         float before = Vector3.Distance(front.position, Find("p1").transform.position);
-        Engine.Frame(30);
-        Assert.True(Vector3.Distance(front.position, Find("p1").transform.position) < before);
+        Engine.Frame(75);
+        Assert.Equal(before / 2, Vector3.Distance(front.position, Find("p1").transform.position), 0.05f);
         states.camSwitch();
         Assert.True(Shown("SmoothCamera") && !Shown("FrontCamera"));
 

@@ -91,7 +91,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void PagesStepAndRightSkipsToRdAfterLeft()
+    public void PagesStepAndRightShowsNdAfterLeft()
     {
         Load("LevelsScene");
         var levels = Find<LevelsScript>("LevelsScript");
@@ -110,7 +110,7 @@ public class MenuTests : Play
         levels.left();
         Assert.True(Shown("st") && !Shown("nd"));
         levels.right();
-        Assert.True(Shown("rd"));
+        Assert.True(Shown("nd") && !Shown("rd"));
     }
 
     [Fact]
