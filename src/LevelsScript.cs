@@ -166,6 +166,7 @@ public class LevelsScript : MonoBehaviour {
 		three.SetActive(false);
 		four.SetActive(false);
 		count = 0f;
+
 		
 	}
 
