@@ -27,23 +27,23 @@ public class GAMEStates : MonoBehaviour {
     /// 0 means no result is pending. isfailed or isfinish set it to 1, and Update counts it up to
     /// 30.
     /// </summary>
-    int counter1=0;
+    int resultFrames=0;
 	// Use this for initialization
 	void Start () {
         
-        counter1 = 0;
+        resultFrames = 0;
 
     }
 	
 	// Update is called once per frame
 	void Update () {
-        if (counter1 > 0)
+        if (resultFrames > 0)
         {
-            counter1++;
+            resultFrames++;
             // Delays the result panel by 30 frames, about half a second at 60 fps.
-            if(counter1==30)
+            if(resultFrames==30)
             {
-                counter1 = 0;
+                resultFrames = 0;
                 // Keeping this true stops the else branch below from forcing timeScale back to 1.
                 ispauseActive = true;
                 if (isfail)
@@ -64,7 +64,7 @@ public class GAMEStates : MonoBehaviour {
                 StartCoroutine("waiter");
             
         }
-        else if (counter1 == 0)
+        else if (resultFrames == 0)
         {
             // Runs every frame while neither paused nor a result is pending, so the 0.1 slow motion
             // of a fail or finish lasts until the scene is left.
@@ -87,9 +87,9 @@ public class GAMEStates : MonoBehaviour {
 	 }
 
 
-	public void ispause(bool a)
+	public void ispause(bool paused)
 	{
-	    if (a)
+	    if (paused)
 	    {
 			Canvasbtn.SetActive(false);
 			butttons.SetActive(false);
@@ -135,11 +135,11 @@ public class GAMEStates : MonoBehaviour {
     {
         // Ignored while a result is pending, so a fail cannot replace a finish within the same 30
         // frames.
-        if (counter1 == 0)
+        if (resultFrames == 0)
         {
             Canvasbtn.SetActive(false);
             butttons.SetActive(false);
-            counter1 = 1;
+            resultFrames = 1;
             isfail = true;
         }
     }
@@ -159,7 +159,7 @@ public class GAMEStates : MonoBehaviour {
 			PlayerPrefs.SetInt("locii",3);
 		}
 
-        if (counter1 == 0)
+        if (resultFrames == 0)
         {
             
             if (Application.loadedLevelName != "Level30")
@@ -171,7 +171,7 @@ public class GAMEStates : MonoBehaviour {
                     PlayerPrefs.SetInt("opl", Application.loadedLevel);
                 }
             }
-            counter1 = 1;
+            resultFrames = 1;
             iscom = true;
             Canvasbtn.SetActive(false);
             butttons.SetActive(false);
