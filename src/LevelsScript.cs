@@ -34,10 +34,10 @@ public class LevelsScript : MonoBehaviour {
 		count = 0f;
         // opl is the highest build index that isfinish saved. It is 0 on a fresh install, so entry
         // 0 is still hidden.
-        int sh = PlayerPrefs.GetInt("opl");
+        int opl = PlayerPrefs.GetInt("opl");
         // Hides entries 0 through opl inclusive. For example, opl 3 hides levels[0] to levels[3].
         // levels must hold at least opl + 1 items, or this throws.
-        for (int h = 0; h <= sh; h++)
+        for (int h = 0; h <= opl; h++)
         {
             levels[h].SetActive(false);
         }
