@@ -20,10 +20,10 @@ public class PlayerPrefsf : MonoBehaviour {
 	void Update () {
 		// GetInt returns 0 when "Unlock" was never saved, and values outside 1 to 5 match no
 		// branch. In that case nothing is changed and the scene keeps its editor state.
-		int savedScore=PlayerPrefs.GetInt ("Unlock");
+		int unlock=PlayerPrefs.GetInt ("Unlock");
 		// Each branch turns on one mount with its matching camera and turns off the other four.
 		// This runs every frame, so the saved choice overrides any other activation.
-		if (savedScore==1) 
+		if (unlock==1) 
 		{
 			p1.SetActive (true);
 			cam1.SetActive(true);
@@ -37,7 +37,7 @@ public class PlayerPrefsf : MonoBehaviour {
 			cam5.SetActive (false);
 			print("1");
 		}
-		if (savedScore==2) 
+		if (unlock==2) 
 		{
 			p1.SetActive (false);
 			cam1.SetActive (false);
@@ -51,7 +51,7 @@ public class PlayerPrefsf : MonoBehaviour {
 			cam5.SetActive(false);
 			print("2");
 		}
-		if (savedScore==3) 
+		if (unlock==3) 
 		{
 			p1.SetActive (false);
 			cam1.SetActive(false);
@@ -65,7 +65,7 @@ public class PlayerPrefsf : MonoBehaviour {
 			cam5.SetActive(false);
 			print("3");
 		}
-		if (savedScore==4) 
+		if (unlock==4) 
 		{
 			p1.SetActive (false);
 			cam1.SetActive(false);
@@ -79,7 +79,7 @@ public class PlayerPrefsf : MonoBehaviour {
 			cam5.SetActive(false);
 			print("4");
 		}
-		if (savedScore==5) 
+		if (unlock==5) 
 		{
 			p1.SetActive (false);
 			cam1.SetActive(false);

@@ -14,20 +14,20 @@ public class PlayerPrefsfget : MonoBehaviour {
 	void Update () {
 		// Only the matching object is turned on. Nothing is turned off here, so earlier ones stay
 		// active.
-		int savedScore=PlayerPrefs.GetInt ("Unlocknext");
-		if (savedScore==1)
+		int unlockNext=PlayerPrefs.GetInt ("Unlocknext");
+		if (unlockNext==1)
 		{
 			next1.SetActive(true);
 		}
-		if (savedScore==2)
+		if (unlockNext==2)
 		{
 			next2.SetActive(true);
 		}
-		if (savedScore==3)
+		if (unlockNext==3)
 		{
 			next3.SetActive(true);
 		}
-		if (savedScore==4)
+		if (unlockNext==4)
 		{
 			next4.SetActive(true);
 		}

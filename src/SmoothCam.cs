@@ -178,8 +178,8 @@ public class SmoothCam : MonoBehaviour {
 			    case "Horse2":
 			
 				    PlayerPrefs.SetInt("SelectedAnimal",1);
-				    int Score2=PlayerPrefs.GetInt("locii");	
-				    if(Score2==2)
+				    int locii=PlayerPrefs.GetInt("locii");	
+				    if(locii==2)
 				    {
 				    print("good");
 
@@ -187,8 +187,8 @@ public class SmoothCam : MonoBehaviour {
 			    break;
 
 			    case "Horse3":
-			    int Score3=PlayerPrefs.GetInt("locii1");	
-			    if(Score3==2)
+			    int locii1=PlayerPrefs.GetInt("locii1");	
+			    if(locii1==2)
 			    {
 			    print("good1");
 
@@ -197,8 +197,8 @@ public class SmoothCam : MonoBehaviour {
 			    break;
 
 			    case "Horse4":
-			    int Score4=PlayerPrefs.GetInt("locii2");	
-			    if(Score4==2)
+			    int locii2=PlayerPrefs.GetInt("locii2");	
+			    if(locii2==2)
 			    {
 			    print("good1");
 
