@@ -8,7 +8,6 @@ public class playerSpeed : MonoBehaviour {
 	public static float playerhlth;
 	public GAMEStates states;
 	public Transform helthtxt;
-	float ph;
 	public static bool isPlayer;
 	private int i=0;
 	// Use this for initialization
@@ -34,9 +33,8 @@ public class playerSpeed : MonoBehaviour {
 
 			print("ok");
 		}
-		ph=playerhlth;
 		// Bar width scales with health. 100 gives 0.5, and 200 gives 1.
-		helthtxt.localScale= new Vector3(ph/200,0.88f,1);
+		helthtxt.localScale= new Vector3(playerhlth/200,0.88f,1);
 		}
 	
 	public static void sethealth()
